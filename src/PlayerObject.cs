@@ -134,11 +134,13 @@ public class PlayerObject : Moveable {
             if (_rigidBody.velocity.x > 1) {
                 Vector2 vel = _rigidBody.velocity;
                 vel.x = vel.x / 3; 
+                _rigidBody.velocity = vel;
             }
         } else if(FacingDirection == Direction.RIGHT) {
             if (_rigidBody.velocity.x < -1) {
                 Vector2 vel = _rigidBody.velocity;
                 vel.x = vel.x / 3;
+                _rigidBody.velocity = vel;
             }
         }
 

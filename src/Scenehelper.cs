@@ -27,14 +27,12 @@ public class SceneHelper {
     }
 
     public static AsyncOperation ChangeSceneAsync(Scene scene) {
+        CameraAnimationScript.Animate = true;
         return ChangeSceneAsync(scene.AsString());
     }
 
     public static AsyncOperation ChangeSceneAsync(string scene)
     {
-        // This overrides any false set by the two-scene overload, so the camera animation is
-        // always on for async loads.
-        CameraAnimationScript.Animate = true;
         ResetFuelLevel();
         return SceneManager.LoadSceneAsync(scene);
     }

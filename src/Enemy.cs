@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Enemy : MonoBehaviour {
+    public int CollisionDamage = 10;
+}

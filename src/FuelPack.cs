@@ -1,0 +1,3 @@
+public static class FuelPack {
+    public const int Amount = 25;
+}

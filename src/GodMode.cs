@@ -1,0 +1,4 @@
+public static class GodMode {
+    // On, the damage routed through PlayerObject is skipped.
+    public static bool GodModeEnabled = false;
+}

@@ -1,0 +1,3 @@
+public static class HealthPack {
+    public const int Amount = 25;
+}

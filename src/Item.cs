@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// The base of the game's own scene objects.
+/// </summary>
+public class Item : MonoBehaviour {
+}

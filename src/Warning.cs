@@ -1,0 +1,3 @@
+public enum Warning {
+    LOW_FUEL, JETPACK_UNAVAILABLE, GAS_CLOUD
+}
