@@ -134,7 +134,7 @@ public static class Scenes {
         return button.AddComponent<Button>();
     }
 
-    private static GameObject Find(string name) {
+    public static GameObject Find(string name) {
         return Engine.Objects.First(it => it.name == name);
     }
 

@@ -24,10 +24,6 @@ public abstract class GameTest {
         }
     }
 
-    protected static GameObject Named(string name) {
-        return Engine.Objects.First(it => it.name == name);
-    }
-
     protected static T[] All<T>(string name) {
         return Engine.Objects.Where(it => it.name == name).SelectMany(it => it.GetComponentsInChildren<T>()).ToArray();
     }

@@ -6,7 +6,7 @@ using Xunit;
 
 public class LevelTests : GameTest {
 
-    private static Rigidbody2D Body => Named("Player").GetComponent<Rigidbody2D>();
+    private static Rigidbody2D Body => Scenes.Find("Player").GetComponent<Rigidbody2D>();
 
     [Fact]
     public void FlyingTurnsInputIntoClampedImpulsesAndUsesFuel() {
@@ -14,12 +14,12 @@ public class LevelTests : GameTest {
         Assert.Equal(0.15f, Body.velocity.x, 3);
         Assert.Equal(0.25f, Body.velocity.y, 3);
         Assert.Equal(100 - 0.25 + 0.05, FuelLevel.Amount, 3);
-        Assert.True(Named("Level1").GetComponent<ParticleSystem>().emission.enabled);
-        Assert.False(Named("Level4").GetComponent<ParticleSystem>().emission.enabled);
+        Assert.True(Scenes.Find("Level1").GetComponent<ParticleSystem>().emission.enabled);
+        Assert.False(Scenes.Find("Level4").GetComponent<ParticleSystem>().emission.enabled);
 
         Run("move -1 0 1");
         Assert.Equal(Direction.LEFT, PlayerObject.FacingDirection);
-        Assert.Equal(-1, Named("Sprite").transform.localScale.x);
+        Assert.Equal(-1, Scenes.Find("Sprite").transform.localScale.x);
     }
 
     [Fact]
@@ -32,7 +32,7 @@ public class LevelTests : GameTest {
         FuelLevel.Amount = 0;
         Run("move 0 1 1");
         Assert.Equal(0, Body.velocity.y);
-        Assert.False(Named("Level1").GetComponent<ParticleSystem>().emission.enabled);
+        Assert.False(Scenes.Find("Level1").GetComponent<ParticleSystem>().emission.enabled);
         // The tank refills each frame, also while the player does not fly.
         Assert.Equal(0.05, FuelLevel.Amount, 3);
     }
@@ -50,7 +50,7 @@ public class LevelTests : GameTest {
         Run("load Level1", "hit Enemy -30 2");
         Assert.Equal(90, PlayerObject.HealthLevel.Health);
         Assert.Equal(new Vector2(-10, 2), Body.velocity);
-        Assert.Equal(Trigger.DAMAGED, Assert.Single(Named("Sprite").GetComponent<Animator>().Parameters.Keys, it => it == Trigger.DAMAGED));
+        Assert.Equal(Trigger.DAMAGED, Assert.Single(Scenes.Find("Sprite").GetComponent<Animator>().Parameters.Keys, it => it == Trigger.DAMAGED));
         Run("hit Boss 0 0", "hit Damage 0 0");
         Assert.Equal(25, PlayerObject.HealthLevel.Health);
         Run("touch Health");
@@ -83,13 +83,13 @@ public class LevelTests : GameTest {
     public void HudShowsEachWarningWhileItHolds() {
         Run("load Level1", "touch Water");
         FuelLevel.Amount = 20;
-        Named("Player").transform.position = new Vector2(10, 0);
+        Scenes.Find("Player").transform.position = new Vector2(10, 0);
         Run("frames 2");
-        var text = Named("HUD").GetComponent<Text>();
+        var text = Scenes.Find("HUD").GetComponent<Text>();
         Assert.Equal("LOW_FUEL\nJETPACK_UNAVAILABLE\nGAS_CLOUD", text.text);
         Run("leave Water");
         FuelLevel.Amount = 50;
-        Named("Player").transform.position = new Vector2(-10, 0);
+        Scenes.Find("Player").transform.position = new Vector2(-10, 0);
         Run("frames 2");
         Assert.Equal("", text.text);
     }
@@ -98,21 +98,21 @@ public class LevelTests : GameTest {
     public void DeathFreezesThePlayerAndReloadsTheLevelWithoutTheIntro() {
         Run("load Level2", "hit Boss 0 0", "touch Lava");
         Assert.Equal(RigidbodyType2D.Static, Body.bodyType);
-        Assert.True((bool)Named("Sprite").GetComponent<Animator>().Parameters[AnimationParameter.DIE]);
+        Assert.True((bool)Scenes.Find("Sprite").GetComponent<Animator>().Parameters[AnimationParameter.DIE]);
         FuelLevel.Amount = 5;
         Run("frames 60");
         Assert.Equal("Level2", Engine.Scene);
         Assert.Equal(100, PlayerObject.HealthLevel.Health);
         Assert.Equal(100, FuelLevel.Amount);
         Assert.Equal(RigidbodyType2D.Dynamic, Body.bodyType);
-        Assert.False(Named("Camera").GetComponent<Animator>().enabled);
+        Assert.False(Scenes.Find("Camera").GetComponent<Animator>().enabled);
     }
 
     [Fact]
     public void FinishingRatesTheRunByItsTimeAndStoresIt() {
         Run("load Level3", "touch EndLevel");
         Assert.Equal("Rating", Engine.Scene);
-        Assert.Equal("Images/RatingOverview/3star", Named("Rating").GetComponent<Image>().sprite.name);
+        Assert.Equal("Images/RatingOverview/3star", Scenes.Find("Rating").GetComponent<Image>().sprite.name);
         Assert.Equal(3, RatingStorage.GetRating(Scene.LEVEL3));
         Assert.Equal(0, RatingStorage.GetTime(Scene.LEVEL3));
         Assert.Null(Object.FindObjectOfType<StarRatingHolder>());

@@ -41,7 +41,7 @@ public class SceneTests : GameTest {
     [Fact]
     public void FirstTimePlayerClicksThroughTheTutorialBeforeTheLevelOpens() {
         Run("load LevelOverview", "click Item 1", "click Loading", "click Loading");
-        Assert.Equal("Tutorial 3", Named("Background").GetComponent<SpriteRenderer>().sprite.name);
+        Assert.Equal("Tutorial 3", Scenes.Find("Background").GetComponent<SpriteRenderer>().sprite.name);
         Assert.Equal("Loading", Engine.Scene);
         Assert.False(PlayedStorage.HasPlayed());
         Run("click Loading");
@@ -53,7 +53,7 @@ public class SceneTests : GameTest {
     public void ReturningAndPortraitPlayersOpenTheLevelWithOneClick() {
         PlayedStorage.SetPlayed();
         Run("load LevelOverview", "click Item 1");
-        Assert.StartsWith("Tutorial", Named("Background").GetComponent<SpriteRenderer>().sprite.name);
+        Assert.StartsWith("Tutorial", Scenes.Find("Background").GetComponent<SpriteRenderer>().sprite.name);
         Run("click Loading");
         Assert.Equal("Level1", Engine.Scene);
 
@@ -68,7 +68,7 @@ public class SceneTests : GameTest {
     public void CustomizationSelectsAnUnlockedEffectThatTheLevelsThenFlyWith() {
         RatingStorage.PutRating(Scene.LEVEL2, 3);
         Run("load Customization");
-        var text = Named("Customization").GetComponent<Text>();
+        var text = Scenes.Find("Customization").GetComponent<Text>();
         Assert.Equal("Equiped", text.text);
         Run("click Next");
         Assert.Equal("Unlocked by achieving 3 stars in Level 2", text.text);
@@ -77,18 +77,18 @@ public class SceneTests : GameTest {
         Assert.Equal("Level2", CustomizationStorage.GetSelectedParticles());
 
         Run("load Level1", "move 0 1 1");
-        Assert.True(Named("Level2").GetComponent<ParticleSystem>().emission.enabled);
-        Assert.False(Named("Level1").GetComponent<ParticleSystem>().emission.enabled);
+        Assert.True(Scenes.Find("Level2").GetComponent<ParticleSystem>().emission.enabled);
+        Assert.False(Scenes.Find("Level1").GetComponent<ParticleSystem>().emission.enabled);
     }
 
     [Fact]
     public void CustomizationWrapsAroundAndKeepsLockedEffectsFromSelection() {
         Run("load Customization", "click Previous");
-        Assert.Equal("Not unlocked, achieve 3 stars in Level 4", Named("Customization").GetComponent<Text>().text);
-        Assert.False(Named("Select").GetComponent<Button>().enabled);
+        Assert.Equal("Not unlocked, achieve 3 stars in Level 4", Scenes.Find("Customization").GetComponent<Text>().text);
+        Assert.False(Scenes.Find("Select").GetComponent<Button>().enabled);
         Run("click Next");
-        Assert.Equal("Equiped", Named("Customization").GetComponent<Text>().text);
-        Assert.True(Named("Select").GetComponent<Button>().enabled);
+        Assert.Equal("Equiped", Scenes.Find("Customization").GetComponent<Text>().text);
+        Assert.True(Scenes.Find("Select").GetComponent<Button>().enabled);
     }
 
     [Fact]

@@ -43,7 +43,8 @@ namespace UnityEngine {
         /// Takes an object out of the scene, as a prefab that Instantiate copies.
         /// </summary>
         public static GameObject Prefab(GameObject gameObject) {
-            objects.RemoveAll(it => gameObject.Hierarchy().Contains(it));
+            var hierarchy = gameObject.Hierarchy().ToList();
+            objects.RemoveAll(hierarchy.Contains);
             return gameObject;
         }
 
